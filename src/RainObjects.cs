@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class RainObjects : MonoBehaviour
+{
+    public GameObject BodyPref;
+    GameObject test;
+
+    private void Start()
+    {
+        Destroy(test, 1);
+    }
+    private void Update()
+    {
+        // Spawns one body every frame while the game runs, at a random x from -10 to 10 and a
+        // fixed height of 5.8.
+        if (GV.GamesStarts)
+        {
+            test = Instantiate(BodyPref, new Vector3(Random.Range(-10f, 10f), 5.8f, 0),
+                Quaternion.identity) as GameObject;
+        }
+
+    }
+}

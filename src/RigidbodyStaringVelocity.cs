@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class RigidbodyStaringVelocity : MonoBehaviour
+{
+    public Vector2 StartingVelocity;
+    public float StartingAngle;
+    public bool random;
+    /// <summary>
+    /// A one-shot flag. It arms on every enable and fires at the first frame after the game starts.
+    /// </summary>
+    bool test = false;
+    private void OnEnable()
+    {
+        test = true;
+    }
+    private void Update()
+    {
+        if (GV.GamesStarts && test)
+        {
+            if (random)
+            {
+                // Random mode picks each velocity component and the spin from -10 to 10.
+                gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(Random.Range(-10f, 10f),
+                    Random.Range(-10f, 10f));
+                gameObject.GetComponent<Rigidbody2D>().angularVelocity = Random.Range(-10f, 10f);
+            }
+            else
+            {
+                gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(StartingVelocity.x,
+                    StartingVelocity.y);
+                gameObject.GetComponent<Rigidbody2D>().angularVelocity = StartingAngle;
+            }
+            test = false;
+        }
+    }
+}
