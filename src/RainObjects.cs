@@ -12,11 +12,12 @@ public class RainObjects : MonoBehaviour
     private void Update()
     {
         // Spawns one body every frame while the game runs, at a random x from -10 to 10 and a
-        // fixed height of 5.8.
+        // fixed height of 5.8, and destroys it a second later.
         if (GV.GamesStarts)
         {
             test = Instantiate(BodyPref, new Vector3(Random.Range(-10f, 10f), 5.8f, 0),
                 Quaternion.identity) as GameObject;
+            Destroy(test, 1);
         }
 
     }

@@ -534,7 +534,10 @@ public class JobTests
         {
             Assert.InRange(body.transform.position.x, -10, 10);
             Assert.Equal(5.8f, body.transform.position.y);
+            Assert.True(body.gameObject.activeSelf);
         }
+        Player.Frame(1.1f);
+        Assert.All(Spawned.bodies, body => Assert.False(body.gameObject.activeSelf));
     }
 
     [Fact]
