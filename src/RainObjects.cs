@@ -3,11 +3,11 @@ using UnityEngine;
 public class RainObjects : MonoBehaviour
 {
     public GameObject BodyPref;
-    GameObject test;
+    GameObject body;
 
     private void Start()
     {
-        Destroy(test, 1);
+        Destroy(body, 1);
     }
     private void Update()
     {
@@ -15,9 +15,9 @@ public class RainObjects : MonoBehaviour
         // fixed height of 5.8, and destroys it a second later.
         if (GV.GamesStarts)
         {
-            test = Instantiate(BodyPref, new Vector3(Random.Range(-10f, 10f), 5.8f, 0),
+            body = Instantiate(BodyPref, new Vector3(Random.Range(-10f, 10f), 5.8f, 0),
                 Quaternion.identity) as GameObject;
-            Destroy(test, 1);
+            Destroy(body, 1);
         }
 
     }

@@ -8,14 +8,14 @@ public class RigidbodyStaringVelocity : MonoBehaviour
     /// <summary>
     /// A one-shot flag. It arms on every enable and fires at the first frame after the game starts.
     /// </summary>
-    bool test = false;
+    bool armed = false;
     private void OnEnable()
     {
-        test = true;
+        armed = true;
     }
     private void Update()
     {
-        if (GV.GamesStarts && test)
+        if (GV.GamesStarts && armed)
         {
             if (random)
             {
@@ -30,7 +30,7 @@ public class RigidbodyStaringVelocity : MonoBehaviour
                     StartingVelocity.y);
                 gameObject.GetComponent<Rigidbody2D>().angularVelocity = StartingAngle;
             }
-            test = false;
+            armed = false;
         }
     }
 }
