@@ -148,16 +148,16 @@ public class GV : MonoBehaviour
         {
             // Every child of sounds must carry an AudioSource, or GetComponent returns null and
             // the call throws.
-            for (int i = 0; i < sounds.gameObject.transform.childCount; ++i)
+            for (int i = 0; i < sounds.transform.childCount; ++i)
             {
-                sounds.gameObject.transform.GetChild(i).gameObject.GetComponent<AudioSource>().enabled = false;
+                sounds.transform.GetChild(i).gameObject.GetComponent<AudioSource>().enabled = false;
             }
         }
         else
         {
-            for (int i = 0; i < sounds.gameObject.transform.childCount; ++i)
+            for (int i = 0; i < sounds.transform.childCount; ++i)
             {
-                sounds.gameObject.transform.GetChild(i).gameObject.GetComponent<AudioSource>().enabled = true;
+                sounds.transform.GetChild(i).gameObject.GetComponent<AudioSource>().enabled = true;
             }
         }
         //Antialiasing

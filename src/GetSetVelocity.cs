@@ -57,7 +57,7 @@ public class GetSetVelocity : MonoBehaviour
         {
             if (GameObjectSetVelocity.GetComponent<HingeJoint2D>().enabled == true)
             {
-                GameObjectSetVelocity.gameObject.GetComponent<Rigidbody2D>().velocity = speed;
+                GameObjectSetVelocity.GetComponent<Rigidbody2D>().velocity = speed;
             }
         }
     }

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class LevelText : MonoBehaviour {
     private void OnEnable()
     {
-        gameObject.GetComponent<UnityEngine.UI.Text>().text = EpisNumb(GV.CurrentEpisode);
+        gameObject.GetComponent<Text>().text = EpisNumb(GV.CurrentEpisode);
     }
     /// <summary>
     /// Pads to two digits: 7 becomes "E07" and 12 becomes "E12". Values of 100 and above are not

@@ -19,8 +19,8 @@ public class ResetRigidbody : MonoBehaviour
         // Later enables restore the start pose and re-enable the hinge.
         if (StartTr != null)
         {
-            gameObject.transform.eulerAngles = new Vector3(StartRot.x, StartRot.y, StartRot.z);
-            gameObject.transform.position = new Vector3(StartPos.x, StartPos.y, StartPos.z);
+            gameObject.transform.eulerAngles = StartRot;
+            gameObject.transform.position = StartPos;
         }
         if (GetComponent<HingeJoint2D>() != null)
         {

@@ -26,8 +26,7 @@ public class RigidbodyStaringVelocity : MonoBehaviour
             }
             else
             {
-                gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(StartingVelocity.x,
-                    StartingVelocity.y);
+                gameObject.GetComponent<Rigidbody2D>().velocity = StartingVelocity;
                 gameObject.GetComponent<Rigidbody2D>().angularVelocity = StartingAngle;
             }
             armed = false;

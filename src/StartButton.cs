@@ -40,7 +40,7 @@ public class StartButton : MonoBehaviour {
         GetComponent<RectTransform>().GetWorldCorners(worldCorners);
         // This needs an active object named "Finger"; Find returns null for a missing or inactive
         // one. Z is -1 so the finger sits in front.
-        GameObject finger = GameObject.Find("Finger").gameObject;
+        GameObject finger = GameObject.Find("Finger");
         finger.transform.position = new Vector3((worldCorners[0][0] + worldCorners[2][0]) * 0.5f,
             (worldCorners[0][1] + worldCorners[2][1]) * 0.5f, -1);
     }

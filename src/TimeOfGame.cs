@@ -7,7 +7,7 @@ public class TimeOfGame : MonoBehaviour {
         // Stores TimeGame in GV.Times at this object's sibling index. The parent must exist, and
         // the index must be below NumberOfGames.
         Transform current = gameObject.transform;
-        Transform parent = gameObject.transform.parent.gameObject.transform;
+        Transform parent = gameObject.transform.parent;
         int ChildNumber = parent.childCount;
         Debug.Log("ChildNumber = " + ChildNumber);
         for (int i = 0; i < ChildNumber; ++i)

@@ -51,7 +51,6 @@ namespace UnityEngine
         }
 
         public Transform transform { get; private set; }
-        public GameObject gameObject => this;
         public bool activeSelf => active;
 
         public T GetComponent<T>() where T : Component
