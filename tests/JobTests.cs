@@ -7,7 +7,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// One test a job of ../shared/JOBS.md, then the rules the jobs rest on. GV, PlayerPrefs and the
+/// One test for each script's job, then the rules the jobs rest on. GV, PlayerPrefs and the
 /// scene are static, so each test sets the state it relies on and turns off what would go on running.
 /// </summary>
 public class JobTests
